@@ -12,7 +12,7 @@ using System.Windows.Forms;
 using Autodesk.AutoCAD.DatabaseServices;
 using BelneNor.Models;
 using BelneNor.Other;
-using BelneNor.Other.External;
+using static BelneNor.Other.External;
 using BelneNor.Views;
 using Others = BelneNor.Other.Others;
 
@@ -782,7 +782,7 @@ namespace BelneNor.Controllers
                 // With ReplaceOriginal the original is overwritten, so when backup is on the copy
                 // is made before the purge. The backup name adds a timestamp, so repeated runs do
                 // not overwrite earlier backups.
-                if (model.SaveOption == enumDrawingSaveOptions.ReplaceOriginal && model.DoBackup)
+                if (model.SaveOption == enumDrawingSaveOptions.ReplaceDwg && model.DoBackup)
                 {
                     BackUp.CopyFileWithProgress(item.getMainItem(enumMainTags.DwgPath).Info,
                         model.BackupLoc + "\\" + getBackFileName(item.getMainItem(enumMainTags.DwgName).Info));
@@ -1342,7 +1342,7 @@ namespace BelneNor.Controllers
             if (model.SaveOption == enumDrawingSaveOptions.DontSave)
                 return isfailed;
 
-            if (model.SaveOption == enumDrawingSaveOptions.ReplaceOriginal && model.DoBackup)
+            if (model.SaveOption == enumDrawingSaveOptions.ReplaceDwg && model.DoBackup)
             {
                 if (!Directory.Exists(model.BackupLoc))
                 {

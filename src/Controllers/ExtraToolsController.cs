@@ -355,7 +355,7 @@ namespace BelneNor.Controllers
             {
                 // The error is reported in the path textbox itself and highlighted in the
                 // ColorFailed color.
-                view.gettxtDwgSysVar().Text = string.Format("Error: {0}, [file: {1}]",ex.getDatabaseExceptionError(),file);
+                view.gettxtDwgSysVar().Text = string.Format("Error: {0}, [file: {1}]",PurgeFunctions.getDatabaseExceptionError(ex),file);
                 view.gettxtDwgSysVar().BackColor = Others.CreateColorfromText(XMLFunctions.getValue(@"ColorFailed", true));
                 return null;
             }
