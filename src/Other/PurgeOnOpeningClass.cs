@@ -50,12 +50,8 @@ namespace BelneNor.Other
 
         private void DocumentManager_DocumentCreated(object sender, DocumentCollectionEventArgs e)
         {
-            // The controller is built once, on the first opened drawing, and reused; the model is
-            // read again for each drawing so changed options apply.
-            if(cntrl == null)
-            {
-                cntrl = new BelneNor.Controllers.DwgSettingsController();
-            }
+            // The settings are read again for each drawing so changed options apply.
+            cntrl = new BelneNor.Controllers.DwgSettingsController();
             model = cntrl.getModel() as BelneNor.Models.DrawingPurgeSettingsModel;
 
             // The using block disposes the purge helper as soon as the scan of this drawing ends.
