@@ -47,14 +47,14 @@ namespace BelneNor.Views
             this.tabMain.Location = new System.Drawing.Point(0, 0);
             this.tabMain.Name = "tabMain";
             this.tabMain.SelectedIndex = 0;
-            this.tabMain.Size = new System.Drawing.Size(974, 521);
+            this.tabMain.Size = new System.Drawing.Size(1000, 540);
             this.tabMain.TabIndex = 0;
             // 
             // MainWindow
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(974, 521);
+            this.ClientSize = new System.Drawing.Size(1000, 540);
             this.Controls.Add(this.tabMain);
             this.MinimumSize = new System.Drawing.Size(800, 480);
             this.Name = "MainWindow";

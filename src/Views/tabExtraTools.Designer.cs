@@ -147,6 +147,7 @@ namespace BelneNor.Views
             this.grpbxExtraTools.Controls.Add(this.lblDwgSysVar);
             this.grpbxExtraTools.Controls.Add(this.txtDwgSysVar);
             this.grpbxExtraTools.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.grpbxExtraTools.Enabled = false;
             this.grpbxExtraTools.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.grpbxExtraTools.Location = new System.Drawing.Point(13, 35);
             this.grpbxExtraTools.Size = new System.Drawing.Size(923, 390);
@@ -176,6 +177,7 @@ namespace BelneNor.Views
             // 
             // cmbChangeSpace
             // 
+            this.cmbChangeSpace.Enabled = false;
             this.cmbChangeSpace.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbChangeSpace.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.cmbChangeSpace.Location = new System.Drawing.Point(210, 50);
@@ -195,6 +197,7 @@ namespace BelneNor.Views
             // 
             // cmbDwgUnits
             // 
+            this.cmbDwgUnits.Enabled = false;
             this.cmbDwgUnits.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbDwgUnits.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.cmbDwgUnits.Location = new System.Drawing.Point(210, 80);
@@ -225,6 +228,7 @@ namespace BelneNor.Views
             // panelFiles
             // 
             this.panelFiles.Controls.Add(this.chklstboxDeleteFiles);
+            this.panelFiles.Enabled = false;
             this.panelFiles.Location = new System.Drawing.Point(28, 166);
             this.panelFiles.Size = new System.Drawing.Size(322, 110);
             this.panelFiles.TabIndex = 7;
@@ -252,7 +256,7 @@ namespace BelneNor.Views
             // 
             this.lblHelp.AutoSize = true;
             this.lblHelp.Font = new System.Drawing.Font("Segoe UI", 9F);
-            this.lblHelp.Location = new System.Drawing.Point(870, 24);
+            this.lblHelp.Location = new System.Drawing.Point(760, 24);
             this.lblHelp.Size = new System.Drawing.Size(32, 15);
             this.lblHelp.TabIndex = 9;
             this.lblHelp.TabStop = true;
@@ -262,11 +266,12 @@ namespace BelneNor.Views
             // lstboxSysVar
             // 
             this.lstboxSysVar.CheckBoxes = true;
+            this.lstboxSysVar.Enabled = false;
             this.lstboxSysVar.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.colSysVarName, this.colSysVarValue });
             this.lstboxSysVar.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.lstboxSysVar.FullRowSelect = true;
             this.lstboxSysVar.Location = new System.Drawing.Point(380, 48);
-            this.lstboxSysVar.Size = new System.Drawing.Size(530, 270);
+            this.lstboxSysVar.Size = new System.Drawing.Size(400, 270);
             this.lstboxSysVar.TabIndex = 10;
             this.lstboxSysVar.View = System.Windows.Forms.View.Details;
             this.lstboxSysVar.Name = "lstboxSysVar";
@@ -296,7 +301,7 @@ namespace BelneNor.Views
             this.txtDwgSysVar.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.txtDwgSysVar.Location = new System.Drawing.Point(380, 348);
             this.txtDwgSysVar.ReadOnly = true;
-            this.txtDwgSysVar.Size = new System.Drawing.Size(530, 23);
+            this.txtDwgSysVar.Size = new System.Drawing.Size(400, 23);
             this.txtDwgSysVar.TabIndex = 12;
             this.txtDwgSysVar.Name = "txtDwgSysVar";
             // 

@@ -1,0 +1,90 @@
+using System.IO;
+using BelneNor.Models;
+using Xunit;
+
+namespace BelneNor.Tests
+{
+    public class BatchPurgeTests : BatchWindow
+    {
+        [Fact]
+        public void PurgesTheListSavingWithTheSuffixAndMarksTheDrawingThatFails()
+        {
+            string dir = TestEnvironment.Drawings("plain.dwg");
+            File.WriteAllText(Path.Combine(dir, "broken.dwg"), "not a drawing");
+            settingsTab.getRdReplace().Checked = true;
+            aboutTab.getchkDisableBackup().Checked = false;
+            settingsTab.getTxtBoxSuffix().Text = "_p";
+
+            Purge(Path.Combine(dir, "plain.dwg"), Path.Combine(dir, "broken.dwg"));
+
+            Assert.Equal(Text(enumBatchInfoTexts.Info6), Row("plain.dwg").SubItems["DwgStatus"].Text);
+            Assert.Equal("1", Row("plain.dwg").SubItems["PurgeLayers"].Text);
+            Assert.Equal(model.PurgeColor, Row("plain.dwg").BackColor);
+            Assert.Equal("eBadDwgHeader", Row("broken.dwg").SubItems["DwgStatus"].Text);
+            Assert.Equal(model.FailedColor, Row("broken.dwg").BackColor);
+            Assert.Contains("Purged: 1 | Skipped: 0 | Failed: 1", purgeTab.getStatusLabelDwgInfo().Text);
+            Assert.DoesNotContain("| Old |", Saved(Path.Combine(dir, "plain_p.dwg")));
+            Assert.Contains("| Old |", Saved(Path.Combine(dir, "plain.dwg")));
+        }
+
+        [Fact]
+        public void ReplaceWithBackupCopiesTheOriginalFirst()
+        {
+            string dir = TestEnvironment.Drawings("plain.dwg");
+            string backup = Directory.CreateDirectory(Path.Combine(dir, "backup")).FullName;
+            settingsTab.getRdReplace().Checked = true;
+            aboutTab.getchkDisableBackup().Checked = true;
+            settingsTab.getTxtBoxBackupFldr().Text = backup;
+
+            Purge(Path.Combine(dir, "plain.dwg"));
+
+            Assert.DoesNotContain("| Old |", Saved(Path.Combine(dir, "plain.dwg")));
+            string copy = Assert.Single(Directory.GetFiles(backup, "plain-*.dwg"));
+            Assert.Contains("| Old |", Saved(copy));
+        }
+
+        [Fact]
+        public void SavesIntoAnotherFolderOrNotAtAll()
+        {
+            string dir = TestEnvironment.Drawings("plain.dwg");
+            string other = Directory.CreateDirectory(Path.Combine(dir, "out")).FullName;
+            settingsTab.getRdSaveFldr().Checked = true;
+            settingsTab.getTxtBoxSaveFldr().Text = other;
+
+            Purge(Path.Combine(dir, "plain.dwg"));
+            Assert.DoesNotContain("| Old |", Saved(Path.Combine(other, "plain.dwg")));
+
+            purgeTab.getRemoveAll().PerformClick();
+            File.Delete(Path.Combine(other, "plain.dwg"));
+            settingsTab.getRdDontSave().Checked = true;
+            Purge(Path.Combine(dir, "plain.dwg"));
+
+            Assert.Equal(Text(enumBatchInfoTexts.Info13), Row("plain.dwg").SubItems["DwgStatus"].Text);
+            Assert.False(File.Exists(Path.Combine(other, "plain.dwg")));
+            Assert.Contains("| Old |", Saved(Path.Combine(dir, "plain.dwg")));
+        }
+
+        [Fact]
+        public void FolderScanTakesDrawingsOnlyAndSubFoldersWhenAsked()
+        {
+            string dir = TestEnvironment.Drawings("plain.dwg");
+            File.WriteAllText(Path.Combine(dir, "notes.txt"), "");
+            Directory.CreateDirectory(Path.Combine(dir, "sub"));
+            File.Copy(Path.Combine(dir, "plain.dwg"), Path.Combine(dir, "sub", "inner.dwg"));
+
+            foreach (bool subfolders in new[] { true, false })
+            {
+                model.getOption(enumBatchPurgeGeneralTags.IncludeSubdir).IsSelected = subfolders;
+                purgeTab.getRemoveAll().PerformClick();
+                purgeTab.getTxtPastdFldr().Text = dir;
+                purgeTab.getCheckPastedFldrBtn().PerformClick();
+                TestEnvironment.PumpUntil(() => !model.CancelBtnVisible);
+                Assert.Equal(subfolders ? 2 : 1, purgeTab.getFilesListView().Items.Count);
+            }
+
+            purgeTab.getTxtPastdFldr().Text = Path.Combine(dir, "missing");
+            purgeTab.getCheckPastedFldrBtn().PerformClick();
+            Assert.Single(purgeTab.getFilesListView().Items);
+        }
+    }
+}
