@@ -1,4 +1,7 @@
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BelneNor.Views;
 using BelneNor.Models;
 using Xunit;
 
@@ -62,6 +65,31 @@ namespace BelneNor.Tests
             Assert.Equal(Text(enumBatchInfoTexts.Info13), Row("plain.dwg").SubItems["DwgStatus"].Text);
             Assert.False(File.Exists(Path.Combine(other, "plain.dwg")));
             Assert.Contains("| Old |", Saved(Path.Combine(dir, "plain.dwg")));
+        }
+
+        [Fact]
+        public void XrefListShowsEachPurgedDrawingsXrefsAndPutsThemInTheBatchList()
+        {
+            string dir = TestEnvironment.Drawings("sample.dwg", "site.dwg");
+            settingsTab.getRdDontSave().Checked = true;
+            model.getOption(enumBatchPurgeGeneralTags.CreateListofXrefs).IsSelected = true;
+            try
+            {
+                Purge(Path.Combine(dir, "sample.dwg"));
+            }
+            finally
+            {
+                model.getOption(enumBatchPurgeGeneralTags.CreateListofXrefs).IsSelected = false;
+            }
+
+            tabListofXrefs xrefTab = main.getChildView<tabListofXrefs>(enumTabNames.tabXrefs);
+            TreeNode parent = Assert.Single(xrefTab.getXrefTree().Nodes.Cast<TreeNode>());
+            Assert.Equal(Path.Combine(dir, "site.dwg"), Assert.Single(parent.Nodes.Cast<TreeNode>()).Text);
+            Assert.Equal(Text(enumBatchInfoTexts.Info28) + ":1", Row("sample.dwg").SubItems["DwgXrefs"].Text);
+
+            window.getMainTabControl().SelectedTab = main.getTabPage(enumTabNames.tabXrefs);
+            xrefTab.getBtnAddXref().PerformClick();
+            Assert.Equal("site.dwg", Assert.Single(purgeTab.getFilesListView().Items.Cast<ListViewItem>()).Text);
         }
 
         [Fact]
