@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Autodesk.AutoCAD.DatabaseServices;
 
 namespace BelneNor.Other
@@ -61,14 +62,11 @@ namespace BelneNor.Other
         /// </summary>
         public static void EraseReferencedAnonBlocks(Transaction tr, DBObject symbolComponent)
         {
-            Xrecord component = symbolComponent as Xrecord;
-            if (component == null || component.Data == null)
-                return;
-            foreach (TypedValue tv in component.Data)
+            foreach (ObjectId id in referencedIds(symbolComponent))
             {
-                if (!(tv.Value is ObjectId) || ((ObjectId)tv.Value).IsNull)
+                if (id.IsNull)
                     continue;
-                BlockTableRecord btr = tr.GetObject((ObjectId)tv.Value, OpenMode.ForRead, true) as BlockTableRecord;
+                BlockTableRecord btr = tr.GetObject(id, OpenMode.ForRead, true) as BlockTableRecord;
                 if (btr != null && btr.IsAnonymous && !btr.IsErased)
                 {
                     btr.UpgradeOpen();
@@ -79,17 +77,30 @@ namespace BelneNor.Other
 
         private static void keepReferenced(Transaction tr, ObjectId id, ObjectIdCollection strokeIds)
         {
-            Xrecord xrec = tr.GetObject(id, OpenMode.ForRead) as Xrecord;
-            if (xrec == null || xrec.Data == null)
-                return;
-            foreach (TypedValue tv in xrec.Data)
+            foreach (ObjectId refId in referencedIds(tr.GetObject(id, OpenMode.ForRead)))
             {
                 // Only ids still in the set are followed, so a cycle of components ends.
-                if (tv.Value is ObjectId && strokeIds.Contains((ObjectId)tv.Value))
+                if (strokeIds.Contains(refId))
                 {
-                    strokeIds.Remove((ObjectId)tv.Value);
-                    keepReferenced(tr, (ObjectId)tv.Value, strokeIds);
+                    strokeIds.Remove(refId);
+                    keepReferenced(tr, refId, strokeIds);
                 }
+            }
+        }
+
+        /// <summary>
+        /// The ids in the data of a DGN line style object, read once; none for other objects.
+        /// </summary>
+        private static IEnumerable<ObjectId> referencedIds(DBObject obj)
+        {
+            Xrecord xrec = obj as Xrecord;
+            ResultBuffer data = xrec == null ? null : xrec.Data;
+            if (data == null)
+                yield break;
+            foreach (TypedValue tv in data)
+            {
+                if (tv.Value is ObjectId)
+                    yield return (ObjectId)tv.Value;
             }
         }
 
