@@ -285,7 +285,7 @@ namespace BelneNor.Controllers
         private void cmbLanguage_SelectedValueChanged(object sender, EventArgs e)
         {
             ComboBox cmb = (ComboBox)sender;
-            if (((KeyValuePair<string, string>)cmb.SelectedItem).Key != PurgeSettings.dictLanguages[PurgeSettings.strdefaultlang])
+            if (((KeyValuePair<string, string>)cmb.SelectedItem).Key != PurgeSettings.strdefaultlang)
             {
                 //Update the registry with new language
                 PurgeSettings.UpadateRegistry("JALROZALanguage", ((KeyValuePair<string, string>)cmb.SelectedItem).Key);

@@ -209,7 +209,6 @@ namespace BelneNor.Controllers
 
             FolderScanProgressing += view.CurrentProcessProgressing;
             FileItemProgressing += view.CurrentFileItemProgressing;
-            BackUp.FileCopyProgress += view.CurrentProcessProgressing;
 
             resetStatusLabel();
 
@@ -571,15 +570,15 @@ namespace BelneNor.Controllers
         }
 
         /// <summary>
-        /// The item is looked up by drawing name, so when two rows share a name the first match is
-        /// shown, which may not be the focused row.
+        /// The item is looked up by the focused row's hidden ID, so rows that share a drawing name
+        /// each show their own drawing.
         /// </summary>
         private void Menushowfileinfo_Click(object sender, EventArgs e)
         {
             if (view.getFilesListView().SelectedItems.Count != 0)
             {
                 var itm = view.getFilesListView().FocusedItem;
-                var item = model.FileItemsCol.Where(c => c.getMainItem(enumMainTags.DwgName).Info == itm.SubItems[enumMainTags.DwgName.ToString()].Text).First();
+                var item = model.FileItemsCol.Where(c => c.MyID == Int32.Parse(itm.SubItems[myid].Text)).First();
 
                 var cntstring = "Drawing Purge Results\n-----------------------------------------------\n";
 
@@ -606,8 +605,7 @@ namespace BelneNor.Controllers
                         foreach (ListViewItem.ListViewSubItem subitem in itm.SubItems)
                         {
                             cntstring = cntstring + "\n" +
-                                        view.getFilesListView().Columns[acoutner].Text.PadRight(
-                                            stringmax - view.getFilesListView().Columns[acoutner].Text.Length, '.') +
+                                        view.getFilesListView().Columns[acoutner].Text.PadRight(stringmax, '.') +
                                         "\t| " +
                                         subitem.Text;
                             acoutner++;
@@ -659,6 +657,7 @@ namespace BelneNor.Controllers
                 view.getProgressBar().Text = string.Format("{0} 1 of {1}", getdictInfoText[enumBatchInfoTexts.Info14],
                     model.FileItemsCol.Count);
 
+                BackUp.FileCopyProgress += view.CurrentProcessProgressing;
                 bkwrkrCurrent = startbworkerPurge();
                 bkwrkrCurrent.RunWorkerAsync(model);
             }
@@ -727,6 +726,7 @@ namespace BelneNor.Controllers
         /// </summary>
         private void BkwrkrPurge_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            BackUp.FileCopyProgress -= view.CurrentProcessProgressing;
             if ((bool)e.Result)
             {
                 if (model.getOption(enumBatchPurgeGeneralTags.CreateListofXrefs).IsSelected)
@@ -779,7 +779,7 @@ namespace BelneNor.Controllers
 
             foreach (var item in model.FileItemsCol)
             {
-                // With ReplaceOriginal the original is overwritten, so when backup is on the copy
+                // With ReplaceDwg the original is overwritten, so when backup is on the copy
                 // is made before the purge. The backup name adds a timestamp, so repeated runs do
                 // not overwrite earlier backups.
                 if (model.SaveOption == enumDrawingSaveOptions.ReplaceDwg && model.DoBackup)
@@ -961,10 +961,10 @@ namespace BelneNor.Controllers
         {
             try
             {
-                // Counted before GetFiles, so a folder that throws adds to both the success count
-                // and the failed count.
-                prog.successfldrindx++;
+                // Counted once its files are listed, so a folder that throws is only counted as
+                // failed.
                 var filePaths = Directory.GetFiles(targetDirectory);
+                prog.successfldrindx++;
 
                 if (wrkr.CancellationPending)
                     return prog.files;
@@ -1333,7 +1333,7 @@ namespace BelneNor.Controllers
         /// <summary>
         /// Returns true when the run must not start. It switches to the settings tab and sets the
         /// matching invalid flag for each problem it finds. DontSave needs no checks. A backup
-        /// folder is only needed for ReplaceOriginal with backup on.
+        /// folder is only needed for ReplaceDwg with backup on.
         /// </summary>
         private bool CheckValidFailed()
         {

@@ -148,10 +148,9 @@ namespace BelneNor.Other
             string retstr = "not able to save,";
             try
             {
-                // Read before saving so the old modification time can be restored. For a path that
-                // does not exist yet, this returns the 1601 placeholder time, which would then be
-                // written back.
-                DateTime curdatetime = System.IO.File.GetLastWriteTime(path);
+                // Read before saving so the saved drawing keeps the modification time of the
+                // drawing it was read from.
+                DateTime curdatetime = System.IO.File.GetLastWriteTime(mypath);
 
                 try
                 {

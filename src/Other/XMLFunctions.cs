@@ -21,11 +21,10 @@ namespace BelneNor.Other
         static XElement colvalue;
 
         /// <summary>
-        /// Read once at type initialization, so these keep the paths set when the class was first
-        /// used; a later folder change does not update them.
+        /// The current settings files, so a settings folder change takes effect at once.
         /// </summary>
-        private static string BATSTNGS = PurgeSettings.fileBatchPurgeXML;
-        private static string DWGFSTNGS = PurgeSettings.fileDwgPurgeXML;
+        private static string BATSTNGS { get { return PurgeSettings.fileBatchPurgeXML; } }
+        private static string DWGFSTNGS { get { return PurgeSettings.fileDwgPurgeXML; } }
 
         private static XElement getXmlElement(XDocument doc, string xmlparentnode, string xmlnode)
         {

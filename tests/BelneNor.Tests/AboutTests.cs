@@ -1,6 +1,8 @@
 using System.IO;
+using BelneNor.Controllers;
 using BelneNor.Models;
 using BelneNor.Other;
+using BelneNor.Views;
 using Xunit;
 
 namespace BelneNor.Tests
@@ -35,6 +37,29 @@ namespace BelneNor.Tests
                 Assert.Equal(PurgeSettings.enumcheckStngs.Okay, PurgeSettings.canstart);
                 PurgeSettings.RetrieveFromRegistry();
                 Assert.Equal(good + "\\", PurgeSettings.folderStngs);
+            }
+            finally
+            {
+                PurgeSettings.ResetDwgPurgeSettingsFldr(original.TrimEnd('\\'));
+            }
+        }
+
+        [Fact]
+        public void AfterAResetTheNextBatchWindowReadsAndWritesTheNewFolder()
+        {
+            string original = PurgeSettings.folderStngs;
+            string file = Path.Combine(CopyOfSettings("r4", PurgeSettings.strFolderName), "JALROZABatchPurgeSettings.xml");
+            File.WriteAllText(file, File.ReadAllText(file).Replace("<SavetoDiffFolder>False", "<SavetoDiffFolder>True").Replace("<DontSave>True", "<DontSave>False"));
+            try
+            {
+                Assert.Equal("Done", PurgeSettings.ResetDwgPurgeSettingsFldr(Path.GetDirectoryName(file)));
+                using (MainWindow next = new MainWindow())
+                {
+                    MainController controller = new MainController(next);
+                    Assert.Equal(enumDrawingSaveOptions.SavetoDiffFolder, controller.getModel<BatchPurgeModel>(enumTabNames.tabPurge).SaveOption);
+                    controller.getChildView<tabBatchPurgeSettings>(enumTabNames.tabBatchStngs).getRdDontSave().Checked = true;
+                }
+                Assert.Contains("<DontSave>True", File.ReadAllText(file));
             }
             finally
             {

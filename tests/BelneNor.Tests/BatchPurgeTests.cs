@@ -1,6 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using BelneNor.Controllers;
 using BelneNor.Views;
 using BelneNor.Models;
 using Xunit;
@@ -33,6 +35,12 @@ namespace BelneNor.Tests
         [Fact]
         public void ReplaceWithBackupCopiesTheOriginalFirst()
         {
+            using (MainWindow closed = new MainWindow())
+            {
+                new MainController(closed);
+                closed.Show();
+                closed.Close();
+            }
             string dir = TestEnvironment.Drawings("plain.dwg");
             string backup = Directory.CreateDirectory(Path.Combine(dir, "backup")).FullName;
             settingsTab.getRdReplace().Checked = true;
@@ -51,11 +59,14 @@ namespace BelneNor.Tests
         {
             string dir = TestEnvironment.Drawings("plain.dwg");
             string other = Directory.CreateDirectory(Path.Combine(dir, "out")).FullName;
+            DateTime modified = new DateTime(2020, 5, 4, 3, 2, 1);
+            File.SetLastWriteTime(Path.Combine(dir, "plain.dwg"), modified);
             settingsTab.getRdSaveFldr().Checked = true;
             settingsTab.getTxtBoxSaveFldr().Text = other;
 
             Purge(Path.Combine(dir, "plain.dwg"));
             Assert.DoesNotContain("| Old |", Saved(Path.Combine(other, "plain.dwg")));
+            Assert.Equal(modified, File.GetLastWriteTime(Path.Combine(other, "plain.dwg")));
 
             purgeTab.getRemoveAll().PerformClick();
             File.Delete(Path.Combine(other, "plain.dwg"));

@@ -61,13 +61,8 @@ namespace BelneNor.Tests
             return File.ReadAllText(path);
         }
 
-        /// <summary>
-        /// The backup's progress event is static; a closed window of an earlier test, made on
-        /// another thread, must not be called from this one.
-        /// </summary>
         public void Dispose()
         {
-            External.BackUp.FileCopyProgress -= purgeTab.CurrentProcessProgressing;
             window.Close();
             window.Dispose();
         }
