@@ -900,17 +900,14 @@ namespace BelneNor.Other
 
 
         /// <summary>
-        /// Generic purge for a dictionary-based style or group collection. Unlike the other purge
-        /// methods, an erase failure here leaves the loop and returns the exception message instead
-        /// of a count.
+        /// Generic purge for a dictionary-based style or group collection. As in PurgeCollected, an
+        /// erase failure leaves the loop and returns the exception message instead of a count.
         /// </summary>
         private string PurgeGeneralDictionaryItems(ObjectId objID)
         {
-            int cnt = 0;
-            ObjectIdCollection idCol = new ObjectIdCollection();
-
-            try
+            return PurgeCollected(() =>
             {
+                ObjectIdCollection idCol = new ObjectIdCollection();
                 DBDictionary dict = (DBDictionary)_tr.GetObject(objID,
                                                                 OpenMode.ForRead,
                                                                 false);
@@ -921,33 +918,8 @@ namespace BelneNor.Other
                         idCol.Add(entry.Value);
                     }
                 }
-                _db.Purge(idCol);
-
-                cnt += idCol.Count;
-
-                StartPurgeProgressbar(purgeName,
-                                      cnt);
-                int i = 0;
-                foreach (ObjectId objId in idCol)
-                {
-                    _tr.GetObject(objId, OpenMode.ForWrite).Erase(true);
-                    i++;
-                    var msg = String.Format("{0} out of {1} {2} remaining...Deleting entity: {3}",
-                                i, idCol.Count, (idCol.Count - i), objId.ObjectClass.DxfName);
-                    if (DwgPurgeProgres(msg))
-                        return "Cancelled";
-                }
-                return
-                    cnt.ToString();
-            }
-            catch (Exception ex)
-            {
-                return ex.Message;
-            }
-            finally
-            {
-                DwgPurgeProgressDispose();
-            }
+                return idCol;
+            });
         }
 
         /// <summary>
