@@ -642,8 +642,9 @@ namespace BelneNor.Controllers
             if (model.FileItemsCol.Count > 0)
             {
                 listofxrefscntrl = getMainController().getChildController<ListofXrefsController>(enumTabNames.tabXrefs);
-                // This adds another handler on every purge, so after several runs one click on the
-                // xref button fires the handler more than once.
+                // Removing before adding keeps the handler attached once over several runs.
+                getMainController().getChildView<tabListofXrefs>(enumTabNames.tabXrefs).getBtnAddXref().Click -=
+                    BtnAddXreftoBatchList_Click;
                 getMainController().getChildView<tabListofXrefs>(enumTabNames.tabXrefs).getBtnAddXref().Click +=
                     BtnAddXreftoBatchList_Click;
 
@@ -721,13 +722,14 @@ namespace BelneNor.Controllers
 
         /// <summary>
         /// e.Result is the bool from StartPurgeProcess: true when every file was handled, false
-        /// when cancelled. The xref tree is built only after a full run. Hiding the cancel button
+        /// when cancelled. A run that threw, such as a failed backup copy, has no result and ends
+        /// as cancelled. The xref tree is built only after a full run. Hiding the cancel button
         /// re-enables the controls through Model_PropertyChanged.
         /// </summary>
         private void BkwrkrPurge_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             BackUp.FileCopyProgress -= view.CurrentProcessProgressing;
-            if ((bool)e.Result)
+            if (e.Error == null && (bool)e.Result)
             {
                 if (model.getOption(enumBatchPurgeGeneralTags.CreateListofXrefs).IsSelected)
                     CreateXrefTree();
@@ -826,8 +828,12 @@ namespace BelneNor.Controllers
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    item.MyResult = enumDrawingResult.Failed;
+                    item.getMainItem(enumMainTags.DwgStatus).Info = ex.Message;
+                    prog.citem = item;
+                    prog.failed++;
                 }
 
                 prog.status = string.Format("{0} {1}: {2} | {3}: {4} | {5}: {6} | {7}: {8}",
@@ -1017,6 +1023,7 @@ namespace BelneNor.Controllers
             {
                 Scanfolder(fd.SelectedPath);
             }
+            fd.Dispose();
         }
 
         /// <summary>

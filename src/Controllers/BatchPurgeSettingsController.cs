@@ -116,6 +116,11 @@ namespace BelneNor.Controllers
                     {
                         //Older AutoCAD versions: show extra note next to the "Audit DWG" checkbox
                         hd.Text = PurgeSettings.dictInfoText[enumBatchInfoTexts.Info71];
+                        // The item can never be checked, so a stored choice is dropped; the list
+                        // is not filled yet, so the handler is off while it changes.
+                        hd.SelectionChanged -= Hd_SelectionChanged;
+                        hd.IsSelected = false;
+                        hd.SelectionChanged += Hd_SelectionChanged;
                         // Indeterminate here is the marker that keeps this item from ever being
                         // checked.
                         view.getGeneralCheckList().Items.Add(hd, CheckState.Indeterminate);
@@ -284,6 +289,7 @@ namespace BelneNor.Controllers
             {
                 clr = picker.Color;
             }
+            picker.Dispose();
             return clr;
         }
 

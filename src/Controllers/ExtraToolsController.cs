@@ -357,6 +357,7 @@ namespace BelneNor.Controllers
                 // ColorFailed color.
                 view.gettxtDwgSysVar().Text = string.Format("Error: {0}, [file: {1}]",PurgeFunctions.getDatabaseExceptionError(ex),file);
                 view.gettxtDwgSysVar().BackColor = Others.CreateColorfromText(XMLFunctions.getValue(@"ColorFailed", true));
+                dbTemplate.Dispose();
                 return null;
             }
             return dbTemplate;

@@ -140,8 +140,8 @@ namespace BelneNor.Other
         #region Helper Functions
         /// <summary>
         /// Saves _db to path with the chosen format and returns the new file size as text. A failed
-        /// SaveAs is only shown to the user, and the size of whatever file is at path is still
-        /// returned.
+        /// SaveAs is shown to the user and thrown on to the caller; a file error after the save is
+        /// returned as text.
         /// </summary>
         private String SaveDB(string path, DwgVersion ver, bool changedate)
         {
@@ -159,6 +159,7 @@ namespace BelneNor.Other
                 catch (Exception ex)
                 {
                     Active.ShowMessageWindow(ex.Message, MessageBoxIcon.Asterisk);
+                    throw;
                 }
                 if (!changedate)
                 {
@@ -166,7 +167,7 @@ namespace BelneNor.Other
                 }
                 retstr = External.BytesToString((new FileInfo(path)).Length);
             }
-            catch (Exception ex)
+            catch (SystemException ex)
             {
                 retstr = retstr + ex.Message;
             }
@@ -349,6 +350,9 @@ namespace BelneNor.Other
             }
             catch (Exception ex)
             {
+                // Before a transaction is set, Dispose would not free the database read here.
+                if (_tr == null)
+                    _db.Dispose();
                 retstr = getDatabaseExceptionError(ex);
             }
 
@@ -689,10 +693,12 @@ namespace BelneNor.Other
                     XrefGraphNode gn = xg.GetXrefNode(i);
                     if (gn.Name.ToLower() != hostdwg.ToLower() && !gn.IsNested && gn.XrefStatus == XrefStatus.Resolved)
                     {
-                        // This reassigns _db to the xref database for good. Any later use of _db
-                        // in this object works on the last xref checked, not on the host.
+                        // getDGNPurgeCount counts in _db, so it points at the xref for the count
+                        // and back at the host afterwards.
+                        Database hostdb = _db;
                         _db = gn.Database;
                         List<KeyValuePair<string, int>> test = getDGNPurgeCount();
+                        _db = hostdb;
 
                         // An xref is skipped only when both counts are zero.
                         if (test[0].Value <= 0)

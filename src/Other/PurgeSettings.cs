@@ -252,6 +252,8 @@ namespace BelneNor.Other
                     break;
                 case enumcheckStngs.FolderNameWrong:                        
                     return string.Format("Folder name should be {0}", strFolderName);
+                case enumcheckStngs.StnsFldrNotFound:
+                    return string.Format("'{0}' folder not found", strFolderName);
                 case enumcheckStngs.Okay:                                   
                     return "Done";
             }

@@ -30,6 +30,21 @@ namespace BelneNor.Tests
             Assert.Contains("Purged: 1 | Skipped: 0 | Failed: 1", purgeTab.getStatusLabelDwgInfo().Text);
             Assert.DoesNotContain("| Old |", Saved(Path.Combine(dir, "plain_p.dwg")));
             Assert.Contains("| Old |", Saved(Path.Combine(dir, "plain.dwg")));
+
+            // A folder stands where the purged copy is to be saved, so the save fails.
+            purgeTab.getRemoveAll().PerformClick();
+            Directory.CreateDirectory(Path.Combine(dir, "broken_p.dwg"));
+            File.Copy(Path.Combine(dir, "plain.dwg"), Path.Combine(dir, "broken.dwg"), true);
+            main.getChildController<BatchPurgeController>(enumTabNames.tabPurge).addFilestoList(new[] { Path.Combine(dir, "broken.dwg") });
+            purgeTab.getPurgeButton().PerformClick();
+            Form message = null;
+            TestEnvironment.PumpUntil(() => (message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != window)) != null);
+            message.Invoke(new Action(message.Close));
+            TestEnvironment.PumpUntil(() => !model.CancelBtnVisible);
+
+            Assert.Equal("**" + Text(enumBatchInfoTexts.Info64), Row("broken.dwg").SubItems["DwgStatus"].Text);
+            Assert.Equal(model.FailedColor, Row("broken.dwg").BackColor);
+            Assert.Contains("Purged: 0 | Skipped: 0 | Failed: 1", purgeTab.getStatusLabelDwgInfo().Text);
         }
 
         [Fact]
@@ -52,6 +67,19 @@ namespace BelneNor.Tests
             Assert.DoesNotContain("| Old |", Saved(Path.Combine(dir, "plain.dwg")));
             string copy = Assert.Single(Directory.GetFiles(backup, "plain-*.dwg"));
             Assert.Contains("| Old |", Saved(copy));
+
+            // The drawing is held open elsewhere, so its backup copy fails and the run stops.
+            purgeTab.getRemoveAll().PerformClick();
+            string locked = Path.Combine(dir, "plain.dwg");
+            main.getChildController<BatchPurgeController>(enumTabNames.tabPurge).addFilestoList(new[] { locked });
+            using (new FileStream(locked, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                purgeTab.getPurgeButton().PerformClick();
+                TestEnvironment.PumpUntil(() => !model.CancelBtnVisible);
+            }
+            Assert.Equal(Text(enumBatchInfoTexts.Info2), purgeTab.getProgressBar().Text);
+            Assert.True(purgeTab.getPurgeButton().Enabled);
+            Assert.Single(Directory.GetFiles(backup));
         }
 
         [Fact]
