@@ -72,7 +72,7 @@ namespace BelneNor.Controllers
             model.DoBackup = bool.Parse(XMLFunctions.getValue("BackupFiles", true));
             model.CheckINDEXCTL = bool.Parse(XMLFunctions.getValue("IgnoreINDEXCTL", true));
             //Set the default values for views
-            Initialiaze();
+            Initialize();
         }
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace BelneNor.Controllers
         /// <summary>
         /// For Initializing the view with model data
         /// </summary>
-        private void Initialiaze()
+        private void Initialize()
         {
             //Version Info
             view.getlblVersion().Text = string.Format("{0}\nVersion: {1}\n{2}\n{3}\nemail: {4}",
@@ -175,7 +175,7 @@ namespace BelneNor.Controllers
             // Handlers are attached after the initial selection, so loading the saved language
             // does not count as a user change.
             view.getcmbLang().SelectedValueChanged += cmbLanguage_SelectedValueChanged;
-            view.getlblHelp().Click += AboutPageController_Click;
+            view.getlblHelp().Click += lblHelp_Click;
             view.getlblDonate().Click += lblDonate_Click;
             view.getbtnResetFolder().Click += btnResetFolder_Click;
             view.getlblFldrLoc().Click += lblFolderLoc_Click;
@@ -272,7 +272,7 @@ namespace BelneNor.Controllers
         /// </summary>
         /// <param name="sender">LinkLabel</param>
         /// <param name="e">EventArgs</param>
-        private void AboutPageController_Click(object sender, EventArgs e)
+        private void lblHelp_Click(object sender, EventArgs e)
         {
             Process.Start(new ProcessStartInfo("https://apps.example/dwg-purge/localization"));
         }
@@ -288,7 +288,7 @@ namespace BelneNor.Controllers
             if (((KeyValuePair<string, string>)cmb.SelectedItem).Key != PurgeSettings.strdefaultlang)
             {
                 //Update the registry with new language
-                PurgeSettings.UpadateRegistry("JALROZALanguage", ((KeyValuePair<string, string>)cmb.SelectedItem).Key);
+                PurgeSettings.UpdateRegistry("JALROZALanguage", ((KeyValuePair<string, string>)cmb.SelectedItem).Key);
                 //Update Language XML File
                 PurgeSettings.fileLangXML = ((KeyValuePair<string, string>)cmb.SelectedItem).Value;
                 //This label forces the Localization to update

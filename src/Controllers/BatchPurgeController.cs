@@ -188,10 +188,10 @@ namespace BelneNor.Controllers
             view.getCmbDwgVersion().DataSource = new BindingSource(model.DwgVersions, null);
             view.getCmbDwgVersion().DisplayMember = "Value";
             view.getCmbDwgVersion().ValueMember = "Key";
-            model.DwgVersionChanged += Stngsmodel_DwgVersionChanged;
+            model.DwgVersionChanged += Model_DwgVersionChanged;
 
             view.getCmbDwgVersion().SelectedValue = model.SaveVersion;
-            view.getCmbDwgVersion().SelectedValueChanged += BatchPurgeSettingsController_SelectedValueChanged;
+            view.getCmbDwgVersion().SelectedValueChanged += CmbDwgVersion_SelectedValueChanged;
 
 
             // Files Panel
@@ -213,7 +213,7 @@ namespace BelneNor.Controllers
             resetStatusLabel();
 
             var drpdwn = (ToolStripMenuItem)view.getRightClickMenu().Items["toolstripItemsToPurge"];
-            drpdwn.DropDownOpening += Xx_DropDownOpening;
+            drpdwn.DropDownOpening += Drpdwn_DropDownOpening;
 
 
             var menuitmselectfiles = (ToolStripMenuItem)view.getRightClickMenu().Items["toolstripSelectDrawings"];
@@ -402,7 +402,7 @@ namespace BelneNor.Controllers
         /// The sub-menu is rebuilt every time it opens, so the check marks always reflect the
         /// current purge options.
         /// </summary>
-        private void Xx_DropDownOpening(object sender, EventArgs e)
+        private void Drpdwn_DropDownOpening(object sender, EventArgs e)
         {
             var menuitm = (ToolStripMenuItem)sender;
 
@@ -437,7 +437,7 @@ namespace BelneNor.Controllers
                 tmpchk.Checked;
         }
 
-        private void Stngsmodel_DwgVersionChanged(DwgVersion mytag)
+        private void Model_DwgVersionChanged(DwgVersion mytag)
         {
             view.getCmbDwgVersion().SelectedValue = mytag;
         }
@@ -446,7 +446,7 @@ namespace BelneNor.Controllers
         /// The version is stored as its integer enum value. getVersionfromXml reads it back and
         /// falls back to AC1027 when the value is missing or not defined.
         /// </summary>
-        private void BatchPurgeSettingsController_SelectedValueChanged(object sender, EventArgs e)
+        private void CmbDwgVersion_SelectedValueChanged(object sender, EventArgs e)
         {
             var cmb = (ComboBox)sender;
             model.SaveVersion = ((KeyValuePair<DwgVersion, string>)cmb.SelectedItem).Key;
@@ -598,17 +598,17 @@ namespace BelneNor.Controllers
                         break;
 
                     case enumDrawingResult.Purged:
-                        var acoutner = 0;
+                        var colindex = 0;
 
                         // Sub-items and columns share an index because rows were built in column
                         // order, and the hidden ID column is listed as well.
                         foreach (ListViewItem.ListViewSubItem subitem in itm.SubItems)
                         {
                             cntstring = cntstring + "\n" +
-                                        view.getFilesListView().Columns[acoutner].Text.PadRight(stringmax, '.') +
+                                        view.getFilesListView().Columns[colindex].Text.PadRight(stringmax, '.') +
                                         "\t| " +
                                         subitem.Text;
-                            acoutner++;
+                            colindex++;
                         }
                         break;
 
@@ -756,8 +756,8 @@ namespace BelneNor.Controllers
         private void BkwrkrPurge_DoWork(object sender, DoWorkEventArgs e)
         {
             var worker = (BackgroundWorker)sender;
-            var propertyName = (BatchPurgeModel)e.Argument;
-            e.Result = StartPurgeProcess(worker, propertyName);
+            var batchmodel = (BatchPurgeModel)e.Argument;
+            e.Result = StartPurgeProcess(worker, batchmodel);
         }
 
 
@@ -1134,12 +1134,12 @@ namespace BelneNor.Controllers
         // Updates the multiple columns  Using Generic!
         private void updatelistviewinfo<T>(int pos, T col, string msg)
         {
-            var fileitems =
+            var lvwitm =
                     view.getFilesListView().Items
                         .Cast<ListViewItem>()
                         .Where(c => c.SubItems[myid].Text == pos.ToString()).First();
 
-            fileitems.SubItems[col.ToString()].Text = msg;
+            lvwitm.SubItems[col.ToString()].Text = msg;
         }
 
         /// <summary>
@@ -1158,11 +1158,11 @@ namespace BelneNor.Controllers
             {
                 model.FileItemsCol.Remove(fileitem);
 
-                var dwgitmes = fileitems
+                var lvwitm = fileitems
                     .Where(c => c.SubItems[myid].Text == fileitem.MyID.ToString())
                     .First();
 
-                view.getFilesListView().Items.Remove(dwgitmes);
+                view.getFilesListView().Items.Remove(lvwitm);
             }
 
             if (tmpitems.Count > 0)
@@ -1262,12 +1262,12 @@ namespace BelneNor.Controllers
             {
                 var parent = listofxrefscntrl.getMyView<tabListofXrefs>().getXrefTree().Nodes.Add(cnti+"", item.Key, 10);
 
-                foreach (var subitme in item.Value)
+                foreach (var xrefpath in item.Value)
                 {
-                    if (File.Exists(subitme))
-                        parent.Nodes.Add(acnt + "", subitme, 0);
+                    if (File.Exists(xrefpath))
+                        parent.Nodes.Add(acnt + "", xrefpath, 0);
                     else
-                        parent.Nodes.Add(acnt + "", subitme, 2);
+                        parent.Nodes.Add(acnt + "", xrefpath, 2);
 
                     acnt++;
                 }
@@ -1285,15 +1285,15 @@ namespace BelneNor.Controllers
         private void updateinfo(int count, bool isadded = true)
         {
             var emptystr = getdictInfoText[enumBatchInfoTexts.Info16];
-            var addstri = isadded ? getdictInfoText[enumBatchInfoTexts.Info33] : getdictInfoText[enumBatchInfoTexts.Info34];
+            var changestr = isadded ? getdictInfoText[enumBatchInfoTexts.Info33] : getdictInfoText[enumBatchInfoTexts.Info34];
 
 
             var mainwin = string.Format("{0} {1}: {2} | {3}: {4}",
                 getdictInfoText[enumBatchInfoTexts.Info29], model.FileItemsCol.Count <= 1 ? getdictInfoText[enumBatchInfoTexts.Info57] : getdictInfoText[enumBatchInfoTexts.Info58],
-                model.FileItemsCol.Count, addstri, count);
+                model.FileItemsCol.Count, changestr, count);
             var addstring = isadded ? getdictInfoText[enumBatchInfoTexts.Info60] + " " + model.LastAccsdPath : "";
 
-            var prgwin = string.Format("{0} {1} {2} {3}", count, count <= 1 ? getdictInfoText[enumBatchInfoTexts.Info57] : getdictInfoText[enumBatchInfoTexts.Info58], addstri,
+            var prgwin = string.Format("{0} {1} {2} {3}", count, count <= 1 ? getdictInfoText[enumBatchInfoTexts.Info57] : getdictInfoText[enumBatchInfoTexts.Info58], changestr,
                 addstring);
 
 
@@ -1327,11 +1327,11 @@ namespace BelneNor.Controllers
         }
 
 
-        //Checks if everything is valid else return failed..
-        private bool IsValidSuffix(string testName)
+        // True when the suffix holds a character that a file name may not have.
+        private bool IsInvalidSuffix(string suffix)
         {
             foreach (var x in strInvalidChar)
-                if (testName.IndexOf(x) > -1)
+                if (suffix.IndexOf(x) > -1)
                     return true;
 
             return false;
@@ -1378,7 +1378,7 @@ namespace BelneNor.Controllers
 
 
             if (model.Suffix != string.Empty)
-                if (IsValidSuffix(model.Suffix))
+                if (IsInvalidSuffix(model.Suffix))
                 {
                     getMainController()
                         .getMainView()

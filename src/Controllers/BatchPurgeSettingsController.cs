@@ -46,7 +46,7 @@ namespace BelneNor.Controllers
             // The model is fetched under the purge tab's key, so this settings tab and the purge
             // tab share one BatchPurgeModel instance.
             model = main.getModel<BatchPurgeModel>(enumTabNames.tabPurge);
-            Initialiaze();
+            Initialize();
         }
 
         #endregion Constructors/Destructors
@@ -84,12 +84,12 @@ namespace BelneNor.Controllers
         /// <summary>
         /// To initialize the list + set model to list bindings
         /// </summary>
-        private void Initialiaze()
+        private void Initialize()
         {
             //Populate the CheckedListbox with model data - Purge items
             foreach (Options<enumPurgeTags> hd in model.PurgeOptions)
             {
-                hd.SelectionChanged += Hd_SelectionChanged1;
+                hd.SelectionChanged += Hd_SelectionChanged;
                 view.getPurgeCheckList().Items.Add(hd, hd.IsSelected);
             }
 
@@ -156,7 +156,7 @@ namespace BelneNor.Controllers
             view.getMainCheckList().ItemCheck += Controller_ItemCheck<enumMainTags>;
             view.getGeneralCheckList().ItemCheck += Controller_ItemCheck<enumBatchPurgeGeneralTags>;
 
-            view.getBtnSaveFldr().Click += getSaveToFolder_Click;
+            view.getBtnSaveFldr().Click += btnSaveFldr_Click;
             view.getBtnBackupFldr().Click += btnBackupFldr_Click;
             view.getBtnSelectAll().Click += ButtonSelectAll_Click;
             view.getBtnClearAll().Click += ButtonClearAll_Click;
@@ -186,7 +186,7 @@ namespace BelneNor.Controllers
             view.getCmbVersions().SelectedValueChanged += Version_SelectedValueChanged;
 
             view.getTxtBoxSuffix().TextChanged += Suffix_TextChanged;
-            view.getTxtBoxSaveFldr().TextChanged += SaveToFolder_TextChanged1;
+            view.getTxtBoxSaveFldr().TextChanged += SaveToFolder_TextChanged;
             view.getTxtBoxBackupFldr().TextChanged += BackupFolder_TextChanged;
             // This is set after TextChanged is subscribed on purpose: loading the stored backup
             // path pushes it into the model through BackupFolder_TextChanged. That handler also
@@ -293,7 +293,7 @@ namespace BelneNor.Controllers
             return clr;
         }
 
-        private void SaveToFolder_TextChanged1(object sender, EventArgs e)
+        private void SaveToFolder_TextChanged(object sender, EventArgs e)
         {
             model.SavetoPath = view.getTxtBoxSaveFldr().Text;
         }
@@ -433,7 +433,7 @@ namespace BelneNor.Controllers
         {
             foreach (var item in model.PurgeOptions)
             {
-                // Each IsSelected change raises SelectionChanged. Hd_SelectionChanged1 then
+                // Each IsSelected change raises SelectionChanged. Hd_SelectionChanged then
                 // updates the matching check box, so the list follows the model.
                 item.IsSelected = true;
             }
@@ -453,7 +453,7 @@ namespace BelneNor.Controllers
         /// <summary>
         /// Change the Model when user change OR Change model from outside.
         /// </summary>
-        private void Hd_SelectionChanged1(enumPurgeTags mytag)
+        private void Hd_SelectionChanged(enumPurgeTags mytag)
         {
             // First throws if no list item has this tag. Only purge options subscribe here, and
             // all of them are added to the list. SetItemChecked raises ItemCheck, which stores the
@@ -492,7 +492,7 @@ namespace BelneNor.Controllers
         {
             ComboBox cmb = (ComboBox)sender;
             // SelectedItem is a KeyValuePair because of the dictionary BindingSource set up in
-            // Initialiaze.
+            // Initialize.
             model.SaveVersion = ((KeyValuePair<DwgVersion, string>)cmb.SelectedItem).Key;
 
             //Save the default value into settings
@@ -503,7 +503,7 @@ namespace BelneNor.Controllers
         /// <summary>
         /// Folder select dialog to select the save path.
         /// </summary>
-        private void getSaveToFolder_Click(object sender, EventArgs e)
+        private void btnSaveFldr_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog fd = new FolderBrowserDialog();
             if (fd.ShowDialog() == DialogResult.OK)
@@ -564,12 +564,12 @@ namespace BelneNor.Controllers
         {
             // The list holds the Options<T> objects themselves, so e.Index maps straight to the
             // model object. T must match the list's tag type, or the cast throws.
-            var mytag = ((Options<T>)((CheckedListBox)sender).Items[e.Index]);
+            var opt = (Options<T>)((CheckedListBox)sender).Items[e.Index];
 
             //Disabled items stay disabled
             if (e.CurrentValue == CheckState.Indeterminate)
             {
-                mytag.IsSelected = false;
+                opt.IsSelected = false;
                 e.NewValue = CheckState.Indeterminate;
             }
             else
@@ -579,12 +579,12 @@ namespace BelneNor.Controllers
                 {
                     //Transition from Unchedked to Checked
                     case CheckState.Checked:
-                        mytag.IsSelected = true;
+                        opt.IsSelected = true;
                         break;
 
                     //Transition from Checked to Unchecked
                     case CheckState.Unchecked:
-                        mytag.IsSelected = false;
+                        opt.IsSelected = false;
                         break;
                     case CheckState.Indeterminate:
                         break;

@@ -20,7 +20,7 @@ namespace BelneNor.Controllers
             this._main = main;
             view = new tabDwgPurgeSettings();
             model = new DrawingPurgeSettingsModel();
-            Initialiaze();
+            Initialize();
 
 
         }
@@ -32,7 +32,7 @@ namespace BelneNor.Controllers
         {
             view = new tabDwgPurgeSettings();
             model = new DrawingPurgeSettingsModel();
-            Initialiaze();
+            Initialize();
         }
         public string Name
         {
@@ -68,7 +68,7 @@ namespace BelneNor.Controllers
         {
             return this._main;
         }
-        private void Initialiaze()
+        private void Initialize()
         {
 
             // Each purge option is shared by the list box, as an item, and by the model. Selecting
@@ -80,15 +80,15 @@ namespace BelneNor.Controllers
                 model.PurgeOptions.Add(o);
             }
             model.XrefPurgeAlways = XMLFunctions.getInfo<enumDwgPurgeOptions>(enumDwgPurgeOptions.rdXrefAlwaysPurge, false);
-            updateRadioBtn1(view.getRdXrefPurge(), model.XrefPurgeAlways);
+            updateRadioBtn(view.getRdXrefPurge(), model.XrefPurgeAlways);
             model.XrefPurgeNever = XMLFunctions.getInfo<enumDwgPurgeOptions>(enumDwgPurgeOptions.rdXrefNeverPurge, false);
-            updateRadioBtn1(view.getRdXrefDont(), model.XrefPurgeNever);
+            updateRadioBtn(view.getRdXrefDont(), model.XrefPurgeNever);
             model.XrefPurgePrompt = XMLFunctions.getInfo<enumDwgPurgeOptions>(enumDwgPurgeOptions.rdXrefPromptPurge, false);
-            updateRadioBtn1(view.getRdXrefPrompt(), model.XrefPurgePrompt);
+            updateRadioBtn(view.getRdXrefPrompt(), model.XrefPurgePrompt);
             model.ShowPrWindow = XMLFunctions.getInfo<enumDwgPurgeOptions>(enumDwgPurgeOptions.chkShowProgressInWindow, false);
-            updateRadioBtn1(view.getRdShowInWindow(), model.ShowPrWindow);
+            updateRadioBtn(view.getRdShowInWindow(), model.ShowPrWindow);
             model.ShowInStatus = XMLFunctions.getInfo<enumDwgPurgeOptions>(enumDwgPurgeOptions.chkShowProgressInStatus, false);
-            updateRadioBtn1(view.getRdPurgePrgrsStatus(), model.ShowInStatus);
+            updateRadioBtn(view.getRdPurgePrgrsStatus(), model.ShowInStatus);
             model.ShowPopWindow = XMLFunctions.getInfo<enumDwgPurgeOptions>(enumDwgPurgeOptions.chkShowTextWindow, false);
             updateChkBox(view.getChkShowPopWindow(), model.ShowPopWindow);
             model.ShowSlctDRslt = XMLFunctions.getInfo<enumDwgPurgeOptions>(enumDwgPurgeOptions.chkShowDwgPurgeRsltsSlctd, false);
@@ -101,11 +101,11 @@ namespace BelneNor.Controllers
             // event fires.
             updateChkBox(view.getChkScanDGN(), model.DGNScanAtStart);
             model.DGNAtCmdLine = XMLFunctions.getInfo<enumDwgPurgeOptions>(enumDwgPurgeOptions.rdDGNFoundCommandLine, false);
-            updateRadioBtn1(view.getRdShowDGNCmd(), model.DGNAtCmdLine);
+            updateRadioBtn(view.getRdShowDGNCmd(), model.DGNAtCmdLine);
             model.DGNAtInfoCenter = XMLFunctions.getInfo<enumDwgPurgeOptions>(enumDwgPurgeOptions.rdDGNFoundInfoCenter, false);
-            updateRadioBtn1(view.getRdShowDGNInfo(), model.DGNAtInfoCenter);
+            updateRadioBtn(view.getRdShowDGNInfo(), model.DGNAtInfoCenter);
             model.DGNAtStatusBar = XMLFunctions.getInfo<enumDwgPurgeOptions>(enumDwgPurgeOptions.rdDGNFoundStatusBar, false);
-            updateRadioBtn1(view.getRdShowDGNStatus(), model.DGNAtStatusBar);
+            updateRadioBtn(view.getRdShowDGNStatus(), model.DGNAtStatusBar);
 
             view.getBtnRelocateSettings().Click += btnRelocateSettingsFile_Click;
             view.getLblStngLoc().Click += lblSettingsFile_Click;
@@ -179,7 +179,7 @@ namespace BelneNor.Controllers
         private void options_SelectionChanged(enumPurgeTags mytag)
         {
             // First() throws if no list item carries mytag. This holds as long as every option
-            // that raises SelectionChanged was added to the list in Initialiaze.
+            // that raises SelectionChanged was added to the list in Initialize.
             var val = view.getPurgeCheckList().Items.Cast<Options<enumPurgeTags>>().Where(c => (enumPurgeTags)c.MyTag == mytag).First();
             // SetItemChecked raises ItemCheck, which sets IsSelected to the same value. This keeps
             // the list box and the model in step when Select All or Clear All change the options
@@ -188,7 +188,7 @@ namespace BelneNor.Controllers
             XMLFunctions.setTags<enumPurgeTags>(mytag, val.IsSelected, false);
         }
 
-        private void updateRadioBtn1(RadioButton rdbtn, Option<enumDwgPurgeOptions> hd)
+        private void updateRadioBtn(RadioButton rdbtn, Option<enumDwgPurgeOptions> hd)
         {
             rdbtn.Text = hd.Text;
             rdbtn.Tag = hd;
@@ -211,9 +211,9 @@ namespace BelneNor.Controllers
 
         private void Chkbox_CheckedChanged(object sender, EventArgs e)
         {
-            CheckBox Ckbox = (CheckBox)sender;
-            Option<enumDwgPurgeOptions> opt = (Option<enumDwgPurgeOptions>)Ckbox.Tag;
-            opt.IsSelected = Ckbox.Checked;
+            CheckBox chkbox = (CheckBox)sender;
+            Option<enumDwgPurgeOptions> opt = (Option<enumDwgPurgeOptions>)chkbox.Tag;
+            opt.IsSelected = chkbox.Checked;
             // Each change is saved at once under the option's enum name, as "True" or "False".
             XMLFunctions.setValue(opt.MyTag.ToString(), opt.IsSelected.ToString(), false);
             // The DGN report choices only matter when scanning at start is on, so their group
@@ -228,12 +228,12 @@ namespace BelneNor.Controllers
         private void Rdbtn_CheckedChanged(object sender, EventArgs e)
         {
 
-            RadioButton Ckbox = (RadioButton)sender;
-            Option<enumDwgPurgeOptions> opt = (Option<enumDwgPurgeOptions>)Ckbox.Tag;
+            RadioButton rdbtn = (RadioButton)sender;
+            Option<enumDwgPurgeOptions> opt = (Option<enumDwgPurgeOptions>)rdbtn.Tag;
             // Radio buttons in one group raise CheckedChanged twice per click, once for the button
             // turning off and once for the one turning on. Both events land here, so both the old
             // and the new option are saved.
-            opt.IsSelected = Ckbox.Checked;
+            opt.IsSelected = rdbtn.Checked;
             XMLFunctions.setValue(opt.MyTag.ToString(), opt.IsSelected.ToString(), false);
 
         }

@@ -287,11 +287,11 @@ namespace BelneNor.Controllers
         /// Expects at least two strings: the variable name and its formatted value. The trailing 1
         /// is the image index.
         /// </summary>
-        private ListViewItem createitems(string[] var)
+        private ListViewItem createitems(string[] values)
         {
             ListViewItem item = new ListViewItem(new[] { 
-                new ListViewItem.ListViewSubItem { Text= var[0]}, 
-                new ListViewItem.ListViewSubItem {Text = var[1]}
+                new ListViewItem.ListViewSubItem { Text= values[0]}, 
+                new ListViewItem.ListViewSubItem {Text = values[1]}
             },1);
             return item;
         }
@@ -333,20 +333,20 @@ namespace BelneNor.Controllers
 
                 // Every public settable bool, double, byte or int property of Database is listed
                 // as a system variable. The reflected property name is used as the variable name.
-                foreach (PropertyInfo var in dbTemplate.GetType().GetProperties())
+                foreach (PropertyInfo prop in dbTemplate.GetType().GetProperties())
                 {
-                    string varname = var.Name.ToUpper();
+                    string varname = prop.Name.ToUpper();
                     // Skips read-only properties because their values could never be applied. Also
                     // skips names on the exclusion list.
-                    if (var.GetSetMethod() != null && !listofsysvartoremove.Contains(varname))
+                    if (prop.GetSetMethod() != null && !listofsysvartoremove.Contains(varname))
                     {
-                        if (var.PropertyType == typeof(bool) || var.PropertyType == typeof(double) ||
-                           var.PropertyType == typeof(byte)
-                           || var.PropertyType == typeof(int))
+                        if (prop.PropertyType == typeof(bool) || prop.PropertyType == typeof(double) ||
+                           prop.PropertyType == typeof(byte)
+                           || prop.PropertyType == typeof(int))
                         {
                             // A property getter that throws here would escape the catch, which
                             // only handles AutoCAD exceptions.
-                            view.getlstboxSysVar().Items.Add(createitems(new string[] { varname, formatvalue(var.GetValue(dbTemplate, null).ToString()) }));
+                            view.getlstboxSysVar().Items.Add(createitems(new string[] { varname, formatvalue(prop.GetValue(dbTemplate, null).ToString()) }));
                         }
                     }
                 }
@@ -418,24 +418,24 @@ namespace BelneNor.Controllers
         private void Chkbox_CheckedChanged(object sender, EventArgs e)
         {
             CheckBox chkbox = (CheckBox)sender;
-            Option<enumAddtnlTools> m = (Option<enumAddtnlTools>)chkbox.Tag;
-            m.IsSelected = chkbox.Checked;
-            switch (m.MyTag)
+            Option<enumAddtnlTools> opt = (Option<enumAddtnlTools>)chkbox.Tag;
+            opt.IsSelected = chkbox.Checked;
+            switch (opt.MyTag)
             {
                 case enumAddtnlTools.chkApplyExtraTools:
-                    view.getGrpbxExtra().Enabled = m.IsSelected;
+                    view.getGrpbxExtra().Enabled = opt.IsSelected;
                     break;
                 case enumAddtnlTools.chkChangeSpace:
-                    view.getcmbChangeSpace().Enabled = m.IsSelected;
+                    view.getcmbChangeSpace().Enabled = opt.IsSelected;
                     break;
                 case enumAddtnlTools.chkChangeSysVar:
-                    view.getlstboxSysVar().Enabled = m.IsSelected;
+                    view.getlstboxSysVar().Enabled = opt.IsSelected;
                     break;
                 case enumAddtnlTools.chkChangeUnits:
-                    view.getcmbDwgUnits().Enabled = m.IsSelected;
+                    view.getcmbDwgUnits().Enabled = opt.IsSelected;
                     break;
                 case enumAddtnlTools.chkDeleteFiles:
-                    view.getpanelFiles().Enabled = m.IsSelected;
+                    view.getpanelFiles().Enabled = opt.IsSelected;
                     break;
                 default:
                     //No actions
@@ -443,7 +443,7 @@ namespace BelneNor.Controllers
             }
             // The enum name is the XML key, so renaming an enumAddtnlTools member drops its saved
             // setting.
-            XMLFunctions.setValue(m.MyTag.ToString(), m.IsSelected.ToString(), true);
+            XMLFunctions.setValue(opt.MyTag.ToString(), opt.IsSelected.ToString(), true);
         }
     }
 }

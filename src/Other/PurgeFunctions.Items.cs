@@ -84,7 +84,7 @@ namespace BelneNor.Other
                     i++;
                     var msg = String.Format("{0} out of {1} {2} remaining...Deleting entity: {3}",
                                 i, idCol.Count, (idCol.Count - i), objId.ObjectClass.DxfName);
-                    if (DwgPurgeProgres(msg))
+                    if (DwgPurgeProgress(msg))
                         return "Cancelled";
                 }
                 return idCol.Count.ToString();

@@ -573,7 +573,7 @@ namespace BelneNor.Other
         private void deleteOtherFiles(FileItem itm)
         {
 
-            var yy = Path.GetFileNameWithoutExtension(itm.getMainItem(enumMainTags.DwgPath).Info);
+            var dwgname = Path.GetFileNameWithoutExtension(itm.getMainItem(enumMainTags.DwgPath).Info);
 
             foreach (var s in extratoolsmodel.FilesToDelete)
             {
@@ -583,22 +583,22 @@ namespace BelneNor.Other
                     case enumDeleteFiles.chkFileAdt:
                         deleteFile(s.IsSelected,
                            Path.GetDirectoryName(itm.getMainItem(enumMainTags.DwgPath).Info
-                           ), yy + ".adt");
+                           ), dwgname + ".adt");
                         break;
 
                     case enumDeleteFiles.chkFileBak:
                         deleteFile(s.IsSelected,
                            Path.GetDirectoryName(itm.getMainItem(enumMainTags.DwgPath).Info
-                           ), yy + ".bak");
+                           ), dwgname + ".bak");
                         break;
 
                     case enumDeleteFiles.chkFileDwl:
                         deleteFile(s.IsSelected,
                           Path.GetDirectoryName(itm.getMainItem(enumMainTags.DwgPath).Info)
-                          , yy + ".dwl");
+                          , dwgname + ".dwl");
                         deleteFile(s.IsSelected,
                           Path.GetDirectoryName(itm.getMainItem(enumMainTags.DwgPath).Info)
-                          , yy + ".dwl2");
+                          , dwgname + ".dwl2");
                         break;
 
                     case enumDeleteFiles.chkFileErr:
@@ -620,19 +620,19 @@ namespace BelneNor.Other
         }
 
         /// <summary>
-        /// extension is used as a Directory.GetFiles search pattern, so a wildcard would match more
+        /// filename is used as a Directory.GetFiles search pattern, so a wildcard would match more
         /// than one file. Files that cannot be deleted are ignored.
         /// </summary>
-        private void deleteFile(bool isseleted, string path, string extension)
+        private void deleteFile(bool isselected, string path, string filename)
         {
-            if (isseleted)
+            if (isselected)
             {
-                var filelist = Directory.GetFiles(path, extension, SearchOption.TopDirectoryOnly);
-                foreach (var yy in filelist)
+                var filelist = Directory.GetFiles(path, filename, SearchOption.TopDirectoryOnly);
+                foreach (var file in filelist)
                 {
                     try
                     {
-                        File.Delete(yy);
+                        File.Delete(file);
                     }
                     catch
                     {
@@ -697,13 +697,13 @@ namespace BelneNor.Other
                         // and back at the host afterwards.
                         Database hostdb = _db;
                         _db = gn.Database;
-                        List<KeyValuePair<string, int>> test = getDGNPurgeCount();
+                        List<KeyValuePair<string, int>> dgnFound = getDGNPurgeCount();
                         _db = hostdb;
 
                         // An xref is skipped only when both counts are zero.
-                        if (test[0].Value <= 0)
+                        if (dgnFound[0].Value <= 0)
                         {
-                            if (test[1].Value <= 0)
+                            if (dgnFound[1].Value <= 0)
                             {
                                 continue;
                             }
@@ -813,7 +813,7 @@ namespace BelneNor.Other
                                     i, idCol.Count, (idCol.Count - i), objId.ObjectClass.DxfName);
 
                         _tr.GetObject(objId, OpenMode.ForWrite).Erase(true);
-                        if (DwgPurgeProgres(msg))
+                        if (DwgPurgeProgress(msg))
                             return "Cancelled";
                     }
                 }
@@ -885,7 +885,7 @@ namespace BelneNor.Other
                         i++;
                         var msg = String.Format("{0} out of {1} {2} remaining...Deleting entity: {3}",
                                     i, idCol.Count, (idCol.Count - i), objId.ObjectClass.DxfName);
-                        if (DwgPurgeProgres(msg))
+                        if (DwgPurgeProgress(msg))
                             return "Cancelled";
                     }
                 }
@@ -965,7 +965,7 @@ namespace BelneNor.Other
                         i++;
                         var msg = String.Format("{0} out of {1} {2} remaining...Deleting entity: {3}",
                                     i, idCol.Count, (idCol.Count - i), objId.ObjectClass.DxfName);
-                        if (DwgPurgeProgres(msg))
+                        if (DwgPurgeProgress(msg))
                             return "Cancelled";
                     }
                 }
@@ -1039,7 +1039,7 @@ namespace BelneNor.Other
 
 
                         _tr.GetObject(entId, OpenMode.ForWrite).Erase(true);
-                        if (DwgPurgeProgres(msg))
+                        if (DwgPurgeProgress(msg))
                             return "Cancelled";
                     }
                 }
@@ -1094,7 +1094,7 @@ namespace BelneNor.Other
                             KeanStaticClass.EraseReferencedAnonBlocks(_tr, dbobj);
                         }
 
-                        if (DwgPurgeProgres(msg))
+                        if (DwgPurgeProgress(msg))
                             return "Cancelled";
 
                     }
@@ -1108,10 +1108,10 @@ namespace BelneNor.Other
                                                 OpenMode.ForRead);
                     if (NOD.Contains(sDictName))
                     {
-                        DBDictionary test = (DBDictionary)_tr.GetObject(NOD.GetAt(sDictName), OpenMode.ForRead);
-                        Active.WriteMessage(test.Count.ToString());
+                        DBDictionary strokeDict = (DBDictionary)_tr.GetObject(NOD.GetAt(sDictName), OpenMode.ForRead);
+                        Active.WriteMessage(strokeDict.Count.ToString());
                         NOD.UpgradeOpen();
-                        NOD.Remove(test.ObjectId);
+                        NOD.Remove(strokeDict.ObjectId);
                     }
                     Active.WriteMessage(String.Format("{0} \nerror while purging {1}",
                           ex.Message,
@@ -1187,7 +1187,7 @@ namespace BelneNor.Other
                                               i, ltrId.ObjectClass.DxfName);
                     // The cancel result is ignored here, so this search cannot be stopped; it only
                     // keeps the progress display moving.
-                    DwgPurgeProgres(msg);
+                    DwgPurgeProgress(msg);
 
                     DBObject ltrObj = tr.GetObject(ltrId, OpenMode.ForRead);
                     // Is it a "complex" linetype?
@@ -1254,7 +1254,7 @@ namespace BelneNor.Other
         /// into cancelreqstd. With no display, this always returns false and clears any earlier
         /// cancel.
         /// </summary>
-        private bool DwgPurgeProgres(string msg)
+        private bool DwgPurgeProgress(string msg)
         {
             bool retbool = false;
             switch (typeOfProgress)

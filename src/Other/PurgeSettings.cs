@@ -102,7 +102,7 @@ namespace BelneNor.Other
         /// </summary>
         /// <param name="name"></param>
         /// <param name="value"></param>
-        public static void UpadateRegistry(string name, string value)
+        public static void UpdateRegistry(string name, string value)
         {
             using (IConfigurationSection configSection = Application.UserConfigurationManager.OpenCurrentProfile())
             {
@@ -212,7 +212,7 @@ namespace BelneNor.Other
                 canstart = getStngsFldrStatus(path + "\\");                     // checks the settings folder etc
                 if (canstart == enumcheckStngs.Okay)                        
                 {
-                    UpadateRegistry(strJALROZAStngsFolder, path + "\\");           // update the  variable in the registry
+                    UpdateRegistry(strJALROZAStngsFolder, path + "\\");           // update the  variable in the registry
                     // Reloading refreshes the settings and language file paths from the new
                     // folder.
                     RetrieveFromRegistry();                                     // reload

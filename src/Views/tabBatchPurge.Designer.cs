@@ -207,15 +207,15 @@ namespace BelneNor.Views
             return tooltip;
         }
 
-        public void ScanFolderProgressing(string x)
+        public void ScanFolderProgressing(string text)
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new UpdateProgressHandler(UpdateDrawingInfo), new object[] { x });
+                this.Invoke(new UpdateProgressHandler(UpdateDrawingInfo), new object[] { text });
                 return;
             }
 
-            tlstrplbldwginfo.Text = x;
+            tlstrplbldwginfo.Text = text;
         }
 
         private void UpdateDrawingInfo(string txt)
@@ -223,14 +223,14 @@ namespace BelneNor.Views
             tlstrplbldwginfo.Text = txt; 
         }
 
-        public void CurrentProcessProgressing(string x)
+        public void CurrentProcessProgressing(string text)
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new UpdateProgressHandler(UpdateCurrentLabel), new object[] { x });
+                this.Invoke(new UpdateProgressHandler(UpdateCurrentLabel), new object[] { text });
                 return;
             }
-            tlstrplbllcrntprocess.Text = x;
+            tlstrplbllcrntprocess.Text = text;
         }
 
         private void UpdateCurrentLabel(string txt)
@@ -238,14 +238,14 @@ namespace BelneNor.Views
             tlstrplbllcrntprocess.Text = txt; 
         }
 
-        public void CurrentFileItemProgressing(string x)
+        public void CurrentFileItemProgressing(string text)
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new UpdateProgressHandler(UpdateProgressBar), new object[] { x });
+                this.Invoke(new UpdateProgressHandler(UpdateProgressBar), new object[] { text });
                 return;
             }
-            custPbar.Text = x;
+            custPbar.Text = text;
         }
         private void UpdateProgressBar(string txt)
         {

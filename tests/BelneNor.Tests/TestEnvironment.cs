@@ -31,8 +31,8 @@ namespace BelneNor.Tests
                     return;
                 Environment.SetEnvironmentVariable("ACAD_STANDIN_PROFILE", Path.Combine(Root, "Profile.xml"));
                 CopyFolder(PurgeSettings.LocateDefaultFolder(), SettingsFolder);
-                PurgeSettings.UpadateRegistry(PurgeSettings.strJALROZAStngsFolder, SettingsFolder + "\\");
-                PurgeSettings.UpadateRegistry(PurgeSettings.strJALROZALangFileName, "English");
+                PurgeSettings.UpdateRegistry(PurgeSettings.strJALROZAStngsFolder, SettingsFolder + "\\");
+                PurgeSettings.UpdateRegistry(PurgeSettings.strJALROZALangFileName, "English");
                 new PurgeOnOpeningClass().Initialize();
                 started = true;
             }
