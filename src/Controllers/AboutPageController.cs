@@ -69,8 +69,8 @@ namespace BelneNor.Controllers
             model.PropertyChanged += Model_PropertyChanged;
             // bool.Parse throws FormatException if the stored text is not "True" or "False",
             // case-insensitive.
-            model.DoBackup = bool.Parse(XMLFunctions.getValue("BackupFiles", true));
-            model.CheckINDEXCTL = bool.Parse(XMLFunctions.getValue("IgnoreINDEXCTL", true));
+            model.DoBackup = bool.Parse(XMLFunctions.getValue(PurgeSettings.strDisableBackup, true));
+            model.CheckINDEXCTL = bool.Parse(XMLFunctions.getValue(PurgeSettings.strCheckIndex, true));
             //Set the default values for views
             Initialize();
         }
@@ -158,7 +158,7 @@ namespace BelneNor.Controllers
         {
             //Version Info
             view.getlblVersion().Text = string.Format("{0}\nVersion: {1}\n{2}\n{3}\nemail: {4}",
-                "Drawing Purge", PurgeSettings.fvi.FileVersion, PurgeSettings.fvi.CompanyName, strmyinfo, strmymail);
+                PurgeSettings.strAppName, PurgeSettings.fvi.FileVersion, PurgeSettings.fvi.CompanyName, strmyinfo, strmymail);
 
             // The data source is bound first, then DisplayMember and ValueMember are set.
             // SelectedValue is assigned only after ValueMember, so it matches against the
@@ -205,7 +205,7 @@ namespace BelneNor.Controllers
             // saved.
             CheckBox chk = (CheckBox)sender;
             model.CheckINDEXCTL = chk.Checked;
-            XMLFunctions.setValue("IgnoreINDEXCTL", chk.Checked.ToString(), true);
+            XMLFunctions.setValue(PurgeSettings.strCheckIndex, chk.Checked.ToString(), true);
         }
 
         /// <summary>
@@ -219,7 +219,7 @@ namespace BelneNor.Controllers
             // saved.
             CheckBox chk = (CheckBox)sender;
             model.DoBackup = chk.Checked;
-            XMLFunctions.setValue("BackupFiles", chk.Checked.ToString(), true);
+            XMLFunctions.setValue(PurgeSettings.strDisableBackup, chk.Checked.ToString(), true);
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace BelneNor.Controllers
             if (((KeyValuePair<string, string>)cmb.SelectedItem).Key != PurgeSettings.strdefaultlang)
             {
                 //Update the registry with new language
-                PurgeSettings.UpdateRegistry("JALROZALanguage", ((KeyValuePair<string, string>)cmb.SelectedItem).Key);
+                PurgeSettings.UpdateRegistry(PurgeSettings.strJALROZALangFileName, ((KeyValuePair<string, string>)cmb.SelectedItem).Key);
                 //Update Language XML File
                 PurgeSettings.fileLangXML = ((KeyValuePair<string, string>)cmb.SelectedItem).Value;
                 //This label forces the Localization to update

@@ -128,9 +128,9 @@ namespace BelneNor.Controllers
 
         private void addcolumns()
         {
-            model.PurgeColor = Others.CreateColorfromText(XMLFunctions.getValue("ColorSuccess", true));
-            model.FailedColor = Others.CreateColorfromText(XMLFunctions.getValue("ColorFailed", true));
-            model.SaveVersion = getVersionfromXml(XMLFunctions.getValue("SaveAs", true));
+            model.PurgeColor = Others.CreateColorfromText(XMLFunctions.getValue(PurgeSettings.strColorSuccess, true));
+            model.FailedColor = Others.CreateColorfromText(XMLFunctions.getValue(PurgeSettings.strColorFailed, true));
+            model.SaveVersion = getVersionfromXml(XMLFunctions.getValue(PurgeSettings.strSaveAs, true));
 
             foreach (var item in XMLFunctions.getTags<enumMainTags>(true))
             {
@@ -451,7 +451,7 @@ namespace BelneNor.Controllers
             var cmb = (ComboBox)sender;
             model.SaveVersion = ((KeyValuePair<DwgVersion, string>)cmb.SelectedItem).Key;
             string ve = Convert.ToInt16(model.SaveVersion).ToString();
-            XMLFunctions.setValue("SaveAs", ve, true);
+            XMLFunctions.setValue(PurgeSettings.strSaveAs, ve, true);
         }
 
 
@@ -634,8 +634,7 @@ namespace BelneNor.Controllers
         /// </summary>
         private void PurgeButton_Click(object sender, EventArgs e)
         {
-            var isfailed = CheckValidFailed();
-            if (isfailed)
+            if (CheckValidFailed())
                 return;
 
 

@@ -170,11 +170,10 @@ namespace BelneNor.Controllers
             view.getBtnColorFailed().BackColor = model.FailedColor;
             view.getTxtBoxStngFileLoc().Text = PurgeSettings.fileBatchPurgeXML;
 
-            Dictionary<DwgVersion, String> _dwgVersions = model.DwgVersions; //From model
             // BindingSource over a dictionary exposes KeyValuePair items.
             // Version_SelectedValueChanged casts SelectedItem to that type, so the data source
             // must stay a Dictionary<DwgVersion, string>.
-            view.getCmbVersions().DataSource = new BindingSource(_dwgVersions, null); ;
+            view.getCmbVersions().DataSource = new BindingSource(model.DwgVersions, null);
             view.getCmbVersions().DisplayMember = "Value";
             view.getCmbVersions().ValueMember = "Key";
 
@@ -191,7 +190,7 @@ namespace BelneNor.Controllers
             // This is set after TextChanged is subscribed on purpose: loading the stored backup
             // path pushes it into the model through BackupFolder_TextChanged. That handler also
             // writes the same value back to the settings file.
-            view.getTxtBoxBackupFldr().Text = XMLFunctions.getValue("BackupLoc", true);
+            view.getTxtBoxBackupFldr().Text = XMLFunctions.getValue(PurgeSettings.strBackupLoc, true);
 
             Others.UpdateControlText(view.getBtnClearAll(), enumBatchDialogTags.btnClearAll, view.getToolTip());
             Others.UpdateControlText(view.getBtnSelectAll(), enumBatchDialogTags.btnSelectAll, view.getToolTip());
@@ -302,7 +301,7 @@ namespace BelneNor.Controllers
         {
             model.BackupLoc = view.getTxtBoxBackupFldr().Text;
             // The setting is written on every keystroke, so partly typed paths are stored too.
-            XMLFunctions.setValue("BackupLoc", model.BackupLoc, true);
+            XMLFunctions.setValue(PurgeSettings.strBackupLoc, model.BackupLoc, true);
         }
 
         private void Suffix_TextChanged(object sender, EventArgs e)
@@ -322,14 +321,14 @@ namespace BelneNor.Controllers
                         view.getBtnColorPurged().BackColor = model.PurgeColor;
                         // Colours are stored as HTML colour strings, the same form
                         // ColorTranslator.FromHtml reads back.
-                        XMLFunctions.setValue("ColorSuccess", ColorTranslator.ToHtml(model.PurgeColor), true);
+                        XMLFunctions.setValue(PurgeSettings.strColorSuccess, ColorTranslator.ToHtml(model.PurgeColor), true);
                     }
                     break;
 
                 case "FailedColor":
                     {
                         view.getBtnColorFailed().BackColor = model.FailedColor;
-                        XMLFunctions.setValue("ColorFailed", ColorTranslator.ToHtml(model.FailedColor), true);
+                        XMLFunctions.setValue(PurgeSettings.strColorFailed, ColorTranslator.ToHtml(model.FailedColor), true);
                     }
                     break;
 
@@ -497,7 +496,7 @@ namespace BelneNor.Controllers
 
             //Save the default value into settings
             string val = ((int)model.SaveVersion).ToString();
-            XMLFunctions.setValue("SaveAs", val, true);
+            XMLFunctions.setValue(PurgeSettings.strSaveAs, val, true);
         }
 
         /// <summary>

@@ -180,7 +180,7 @@ namespace BelneNor.Controllers
         {
             // First() throws if no list item carries mytag. This holds as long as every option
             // that raises SelectionChanged was added to the list in Initialize.
-            var val = view.getPurgeCheckList().Items.Cast<Options<enumPurgeTags>>().Where(c => (enumPurgeTags)c.MyTag == mytag).First();
+            var val = view.getPurgeCheckList().Items.Cast<Options<enumPurgeTags>>().Where(c => c.MyTag == mytag).First();
             // SetItemChecked raises ItemCheck, which sets IsSelected to the same value. This keeps
             // the list box and the model in step when Select All or Clear All change the options
             // directly instead of through the list.

@@ -151,7 +151,7 @@ namespace BelneNor.Controllers
             view.getchklstboxDeleteFiles().ItemCheck += new ItemCheckEventHandler(this.DeleteFile_ItemCheck<enumDeleteFiles>);
 
             //Populate other members:
-            model.Space = view.getcmbChangeSpace().SelectedIndex == 0 ? true : false;
+            model.Space = view.getcmbChangeSpace().SelectedIndex == 0;
             // The combo index is cast directly to UnitsValue. This assumes DwgUnits is ordered so
             // that position equals enum value, for example index 4 maps to (UnitsValue)4.
             model.DwgUnit = (UnitsValue)(view.getcmbDwgUnits().SelectedIndex);
@@ -169,9 +169,8 @@ namespace BelneNor.Controllers
         /// </summary>
         private void DeleteFile_ItemCheck<T>(Object sender, ItemCheckEventArgs e)
         {
-            Options<T> opt;
-            opt = ((Options<T>)((CheckedListBox)sender).Items[e.Index]);
-            opt.IsSelected = (e.NewValue == CheckState.Checked ? true : false);
+            Options<T> opt = (Options<T>)((CheckedListBox)sender).Items[e.Index];
+            opt.IsSelected = e.NewValue == CheckState.Checked;
         }
 
         private void Hdr_SelectionChanged(enumDeleteFiles mytag)
@@ -269,7 +268,7 @@ namespace BelneNor.Controllers
                 model.ListOfSysVarSelected.Add(view.getlstboxSysVar().Items[e.Index].Text);
                 // Any checked item, including one checked by Select All, is highlighted with the
                 // ColorSuccess setting.
-                view.getlstboxSysVar().Items[e.Index].BackColor = Others.CreateColorfromText(XMLFunctions.getValue(@"ColorSuccess", true));
+                view.getlstboxSysVar().Items[e.Index].BackColor = Others.CreateColorfromText(XMLFunctions.getValue(PurgeSettings.strColorSuccess, true));
             }
             else if (e.NewValue == CheckState.Unchecked)
             {
@@ -356,7 +355,7 @@ namespace BelneNor.Controllers
                 // The error is reported in the path textbox itself and highlighted in the
                 // ColorFailed color.
                 view.gettxtDwgSysVar().Text = string.Format("Error: {0}, [file: {1}]",PurgeFunctions.getDatabaseExceptionError(ex),file);
-                view.gettxtDwgSysVar().BackColor = Others.CreateColorfromText(XMLFunctions.getValue(@"ColorFailed", true));
+                view.gettxtDwgSysVar().BackColor = Others.CreateColorfromText(XMLFunctions.getValue(PurgeSettings.strColorFailed, true));
                 dbTemplate.Dispose();
                 return null;
             }

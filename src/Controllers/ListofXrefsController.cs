@@ -38,7 +38,7 @@ namespace BelneNor.Controllers
             switch (e.PropertyName)
             {
                 case "XrefLists":
-                    view.getBtnAddXref().Enabled = model.XrefLists.Count == 0 ? false : true;
+                    view.getBtnAddXref().Enabled = model.XrefLists.Count != 0;
                     break;
                 default:
                     //do nothing

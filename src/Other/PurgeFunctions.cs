@@ -100,9 +100,7 @@ namespace BelneNor.Other
             cancelreqstd = false;
             if (!isopeningdwg)
             {
-                // The cast relies on Statusline being 0 and NewWindow being 1 in
-                // enumTypeofProgressbar.
-                typeOfProgress = (enumTypeofProgressbar)(model.ShowInStatus.IsSelected ? 0 : 1);
+                typeOfProgress = model.ShowInStatus.IsSelected ? enumTypeofProgressbar.Statusline : enumTypeofProgressbar.NewWindow;
                 msgFltr = new MyMessageFilter();
                 System.Windows.Forms.Application.AddMessageFilter(msgFltr);
             }
@@ -722,7 +720,7 @@ namespace BelneNor.Other
                                            PurgeSettings.dictInfoText[enumBatchInfoTexts.Info20],
                                              XrefList.Count,
                                                PurgeSettings.dictInfoText[enumBatchInfoTexts.Info67]),
-                                                "Drawing Purge",
+                                                PurgeSettings.strAppName,
                                                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             showXrefWindow();
@@ -1000,7 +998,7 @@ namespace BelneNor.Other
                 DBDictionary NOD = (DBDictionary)_tr.GetObject(_db.NamedObjectsDictionaryId, OpenMode.ForRead);
                 // An empty stroke-component dictionary is erased so no empty container is left in
                 // the named-object dictionary.
-                if ((bool)NOD.Contains(dgnLsDictName))
+                if (NOD.Contains(dgnLsDictName))
                 {
                     DBDictionary strokeDict = (DBDictionary)_tr.GetObject((ObjectId)NOD[dgnLsDictName], OpenMode.ForRead);
                     if (strokeDict.Count == 0)
@@ -1101,14 +1099,13 @@ namespace BelneNor.Other
                 }
                 catch (Exception ex)
                 {
-                    string sDictName = dgnLsDictName;
                     ids = new ObjectIdCollection();
                     DBDictionary NOD = (DBDictionary)_tr.GetObject(
                                                 _db.NamedObjectsDictionaryId,
                                                 OpenMode.ForRead);
-                    if (NOD.Contains(sDictName))
+                    if (NOD.Contains(dgnLsDictName))
                     {
-                        DBDictionary strokeDict = (DBDictionary)_tr.GetObject(NOD.GetAt(sDictName), OpenMode.ForRead);
+                        DBDictionary strokeDict = (DBDictionary)_tr.GetObject(NOD.GetAt(dgnLsDictName), OpenMode.ForRead);
                         Active.WriteMessage(strokeDict.Count.ToString());
                         NOD.UpgradeOpen();
                         NOD.Remove(strokeDict.ObjectId);

@@ -86,7 +86,7 @@ namespace BelneNor.Other
                     {
                         // An empty default is used when the value is missing, which then fails the
                         // folder existence check.
-                        folderStngs = (string)settingsSection.ReadProperty(strJALROZAStngsFolder, "");                                            //folder to save DawPurgeSettings
+                        folderStngs = (string)settingsSection.ReadProperty(strJALROZAStngsFolder, "");                                            //folder to save DwgPurgeSettings
                         fileBatchPurgeXML = string.Format("{0}{1}{2}", folderStngs, strJALROZABatchPurgeSetngsName, strFileExt);                 //file name for batch settings
                         fileDwgPurgeXML = string.Format("{0}{1}{2}", folderStngs, strAVVADWGPurgeSetngsName, strFileExt);                     //file name for dwg settings
                         // The language is read from the stored value, not from strdefaultlang; for
@@ -158,7 +158,7 @@ namespace BelneNor.Other
         /// <returns></returns>
         public static enumcheckStngs getStngsFldrStatus(string folder)
         {
-            if (Directory.Exists(string.Format("{0}", folder)) == false)                            // check folder exists or not
+            if (Directory.Exists(folder) == false)                                                  // check folder exists or not
                 return enumcheckStngs.StnsFldrNotFound;
 
             CurrentUserSecurity objFldrSecurity = new CurrentUserSecurity();
@@ -180,7 +180,7 @@ namespace BelneNor.Other
             if (!objFldrSecurity.HasAccess(fi, FileSystemRights.Modify) || fi.IsReadOnly)           //check the user has access to modify 
                 return enumcheckStngs.AccessDenied;
             
-            if (Directory.Exists(string.Format("{0}", getlangfldr(folder))) == false)           // check Lang folder exists or not
+            if (Directory.Exists(getlangfldr(folder)) == false)                                 // check Lang folder exists or not
                 return enumcheckStngs.LangFldrNotFound;
 
             // Checks the file for strdefaultlang, which after settings are read is the chosen
@@ -236,7 +236,7 @@ namespace BelneNor.Other
             switch (err)
             {
                 case enumcheckStngs.AccessDenied:                           
-                    strError = string.Format(" read/write permission \n Note: Check whether the folder/files are read-only");
+                    strError = " read/write permission \n Note: Check whether the folder/files are read-only";
                     break;
                 case enumcheckStngs.BatchStngsNotFound:                     
                     strError = string.Format(" '{0}{1}' file", strJALROZABatchPurgeSetngsName, strFileExt);
@@ -248,7 +248,7 @@ namespace BelneNor.Other
                     strError = string.Format("'{0}{1}' file in 'Lang' folder", strdefaultlang, strFileExt);
                     break;
                 case enumcheckStngs.LangFldrNotFound:                       
-                    strError = string.Format("a folder named 'Lang'");
+                    strError = "a folder named 'Lang'";
                     break;
                 case enumcheckStngs.FolderNameWrong:                        
                     return string.Format("Folder name should be {0}", strFolderName);

@@ -97,7 +97,7 @@ namespace BelneNor.Other
             }
             catch (Exception ex)
             {
-                MessageBox.Show(string.Format("{0}\n{1}\nError:{2}", "Error while reading Language file", PurgeSettings.fileLangXML, ex.Message), "Drawing Purge", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(string.Format("{0}\n{1}\nError:{2}", "Error while reading Language file", PurgeSettings.fileLangXML, ex.Message), PurgeSettings.strAppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             return dictInfoText;
         }
@@ -182,7 +182,7 @@ namespace BelneNor.Other
             }
             catch (Exception ex)
             {
-                MessageBox.Show(string.Format("{0}\n{1}\nError:{2}", "Error while reading file ", filename, ex.Message), "Drawing Purge", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(string.Format("{0}\n{1}\nError:{2}", "Error while reading file ", filename, ex.Message), PurgeSettings.strAppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return null;
             }
         }
