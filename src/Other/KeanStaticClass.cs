@@ -9,8 +9,6 @@ namespace BelneNor.Other
     /// </summary>
     public static class KeanStaticClass
     {
-        private const string dgnLsDefName = "DGNLSDEF";
-
         /// <summary>
         /// Returns the linetypes of linetypeIds that something other than an anonymous block uses (an
         /// entity of a layout or a named block, or a layer), and takes them out of linetypeIds.
@@ -51,8 +49,8 @@ namespace BelneNor.Other
                 if (linetype.ExtensionDictionary == ObjectId.Null)
                     continue;
                 DBDictionary ext = (DBDictionary)tr.GetObject(linetype.ExtensionDictionary, OpenMode.ForRead);
-                if (ext.Contains(dgnLsDefName))
-                    keepReferenced(tr, ext.GetAt(dgnLsDefName), strokeIds);
+                if (ext.Contains(PurgeFunctions.dgnLsDefName))
+                    keepReferenced(tr, ext.GetAt(PurgeFunctions.dgnLsDefName), strokeIds);
             }
         }
 

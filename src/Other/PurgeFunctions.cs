@@ -21,7 +21,7 @@ namespace BelneNor.Other
     public partial class PurgeFunctions : ILongProcessingObject, IDisposable
     {
         #region
-        const string dgnLsDefName = "DGNLSDEF";
+        internal const string dgnLsDefName = "DGNLSDEF";
         const string dgnLsDictName = "ACAD_DGNLINESTYLECOMP";
 
         private ObjectIdCollection keanLinetypes;
